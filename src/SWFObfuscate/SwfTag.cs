@@ -64,7 +64,7 @@ namespace SWFObfuscate
                 uint length = reader.ReadUInt32();
                 this.TagLength = length;
 
-                this.LongTag = TagLength <= 127;
+                this.LongTag = true;
 
             }
             else
