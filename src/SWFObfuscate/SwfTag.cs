@@ -33,13 +33,13 @@ namespace SWFObfuscate
             byte[] buffer = new byte[this.Data.Length];
             this.Data.Read(buffer, 0, buffer.Length);
 
-            string myres = "";
-            foreach (byte myb in buffer)
+            string text = "";
+            foreach (byte value in buffer)
             {
-                myres += (char)myb;
+                text += (char)value;
             }
 
-            return myres;
+            return text;
         }
 
         /// <summary>
@@ -51,21 +51,16 @@ namespace SWFObfuscate
             this._start = stream.Position;
 
             BufferedBinaryReader reader = new BufferedBinaryReader(stream);
-            
-
 
             ushort code = reader.ReadUInt16();
             this.TagCode = Convert.ToUInt16(code >> 6);
-            this.TagLength = Convert.ToUInt32(code - ((int)(this.TagCode << 6)));
+            this.TagLength = Convert.ToUInt32(code - (this.TagCode << 6));
 
             // A 6-bit length of 63 means the real length follows as a 32-bit value.
             if (this.TagLength == 63)
             {
-                uint length = reader.ReadUInt32();
-                this.TagLength = length;
-
+                this.TagLength = reader.ReadUInt32();
                 this.LongTag = true;
-
             }
             else
             {
@@ -77,18 +72,16 @@ namespace SWFObfuscate
 
             this.Data = new MemoryStream();
 
-            uint revlen;
-            byte[] buffer;
-            revlen = this.TagLength;
+            uint remaining = this.TagLength;
             // The buffer is capped at 1,000,000 bytes, so large declared lengths are copied in
             // chunks. If the stream ends early, Data stays shorter than TagLength.
-            buffer = new byte[Math.Min(revlen, 1000000u)];
-            for (; revlen != 0; )
+            byte[] buffer = new byte[Math.Min(remaining, 1000000u)];
+            while (remaining != 0)
             {
-                int count = stream.Read(buffer, 0, (int)Math.Min(revlen, (uint)buffer.Length));
+                int count = stream.Read(buffer, 0, (int)Math.Min(remaining, (uint)buffer.Length));
                 if (count <= 0) break;
 
-                revlen -= (uint)count;
+                remaining -= (uint)count;
 
                 this.Data.Write(buffer, 0, count);
             }
