@@ -25,8 +25,7 @@ namespace SWFObfuscate
             this.Version = reader.ReadByte();
             this.Length = reader.ReadUInt32();
             this.Size.Read(stream);
-            ushort rate = reader.ReadUInt16();
-            this.FrameRate = rate;
+            this.FrameRate = reader.ReadUInt16();
             this.FrameCount = reader.ReadUInt16();
         }
     }
