@@ -22,10 +22,10 @@ namespace SwfDotNet.IO.Utils
         /// </summary>
         protected override void CopyBytesImpl(long value, int bytes, byte[] buffer, int index)
         {
-            int num = (index + bytes) - 1;
+            int last = index + bytes - 1;
             for (int i = 0; i < bytes; i++)
             {
-                buffer[num - i] = (byte)(value & 0xffL);
+                buffer[last - i] = (byte)(value & 0xffL);
                 value = value >> 8;
             }
         }
